@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class destoryBullet : MonoBehaviour
+{
+    public static bool ishit;
+}
