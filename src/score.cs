@@ -39,6 +39,7 @@ public class score : MonoBehaviour
         this.tim = 2.5f;
         destoryBullet.ishit = false;
         this.isnext = false;
+        Time.timeScale = 1f;
     }
 
     // Update is called once per frame
@@ -60,7 +61,7 @@ public class score : MonoBehaviour
             {
                 GameObject.Find("Pause & Quit").gameObject.GetComponent<PauseGame>().enabled = false;
                 GameObject.Find("PictureHit").GetComponent<PictureHit>().enabled = false;
-                PlayerPrefs.SetInt("l1", 1);
+                PlayerPrefs.SetInt("L2", 1);
                 this.tim -= Time.deltaTime;
                 if (this.tim <= 0f)
                 {
@@ -75,7 +76,7 @@ public class score : MonoBehaviour
             {
                 GameObject.Find("Pause & Quit").gameObject.GetComponent<PauseGame>().enabled = false;
                 GameObject.Find("PictureHit").GetComponent<PictureHit>().enabled = false;
-                PlayerPrefs.SetInt("l2", 2);
+                PlayerPrefs.SetInt("L3", 1);
                 this.tim -= Time.deltaTime;
                 if (this.tim <= 0f)
                 {
@@ -90,7 +91,7 @@ public class score : MonoBehaviour
             {
                 GameObject.Find("Pause & Quit").gameObject.GetComponent<PauseGame>().enabled = false;
                 GameObject.Find("PictureHit").GetComponent<PictureHit>().enabled = false;
-                PlayerPrefs.SetInt("l3", 3);
+                PlayerPrefs.SetInt("L4", 1);
                 this.tim -= Time.deltaTime;
                 if (this.tim <= 0f)
                 {

@@ -85,6 +85,32 @@ public class Jobs
     }
 
     [Fact]
+    public void WinningLevelOneUnlocksLevelTwoAndTheNextLevelMoves()
+    {
+        List<string> actions = new List<string> { "load 2", "fire", "frames 1" };
+        foreach (string target in new[] { "movement4-1", "movement4-2", "movement6-3", "movement4-5", "movement4-6", "movement6-7", "movement4-9", "movement4-10", "movement6-11" })
+        {
+            actions.Add("hit " + target);
+        }
+        foreach (string tank in new[] { "tank1-4", "tank1-8", "tank1-12" })
+        {
+            actions.AddRange(Enumerable.Repeat("hit " + tank, 4));
+        }
+        actions.AddRange(new[] { "frames 20", "show", "frames 10", "show", "frames 10", "show" });
+        string won = Jobs.Play(actions.ToArray());
+        string[] shows = Regex.Split(won, "\nGameMaster ");
+        Assert.DoesNotContain(" Level Completed ", shows[0]);
+        Assert.Contains(" Level Completed ", shows[1]);
+        Assert.Equal(Regex.Match(shows[2], "\nrotate .*\n").Value, Regex.Match(shows[3], "\nrotate .*\n").Value);
+        actions.AddRange(new[] { "click on nextBGR", "frames 10", "show", "load 1", "frames 1", "click on attackStyle", "frames 1" });
+        string output = Jobs.Play(actions.ToArray());
+        Assert.Contains("scene 3 Level2\n", output);
+        Assert.Contains("\nmovement4-1 (-48, 0, 36.8) 180 ", output);
+        Assert.Contains("Alevel2Style", output);
+        Assert.DoesNotContain("AlockText1", output);
+    }
+
+    [Fact]
     public void UnknownActionsAndNamesAreSaidAndTheGameGoesOn()
     {
         string output = Jobs.Play("dance", "load 9", "hit nobody", "load 1");
