@@ -21,7 +21,7 @@ public static class Program
             {
                 Program.Act(line.Split(' '), line);
             }
-            catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException)
+            catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException)
             {
                 Console.WriteLine("unknown action: " + line);
             }
