@@ -40,10 +40,10 @@ public class tank1 : MonoBehaviour
         if (this.firstshoot >= 4f)
         {
             tank1.isfiring1 = false;
-            GameObject a = (GameObject)UnityEngine.Object.Instantiate(this.bullet, this.point.transform.position, base.transform.rotation);
-            UnityEngine.Object.Destroy(base.gameObject, 2f);
             if (this.togglegamescore)
             {
+                GameObject a = (GameObject)UnityEngine.Object.Instantiate(this.bullet, this.point.transform.position, base.transform.rotation);
+                UnityEngine.Object.Destroy(base.gameObject, 2f);
                 this.scorer.GetComponent<score>().GameScore += 100;
                 this.scorer.GetComponent<score>().count++;
                 this.togglegamescore = false;

@@ -54,6 +54,7 @@ public class Jobs
         Assert.Contains("\"Score:0\" scor\nBox", output.Substring(output.IndexOf("tank1-4 is hit")));
         Assert.Contains("\"Score:100\" scor\n", output);
         Assert.Single(Regex.Matches(output, "\ntank1-4 \\("));
+        Assert.Single(Regex.Matches(output, "\nbullet\\(Clone\\) "));
     }
 
     [Fact]
