@@ -25,15 +25,15 @@ public class quitCode : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        this.banner = (AdmobVNTIS)(UnityEngine.Object)GameObject.Find("AdmobVNTISObject").GetComponent("AdmobVNTIS");
-        this.interstitial = (AdmobVNTIS_Interstitial)(UnityEngine.Object)GameObject.Find("AdmobVNTISInterstitialObject").GetComponent("AdmobVNTIS_Interstitial");
+        this.banner = (AdmobVNTIS)GameObject.Find("AdmobVNTISObject").GetComponent("AdmobVNTIS");
+        this.interstitial = (AdmobVNTIS_Interstitial)GameObject.Find("AdmobVNTISInterstitialObject").GetComponent("AdmobVNTIS_Interstitial");
         this.interstitial.showInterstitial();
     }
 
     private void OnGUI()
     {
-        float a = (float)Screen.width / this.native_width;
-        float b = (float)Screen.height / this.native_height;
+        float a = Screen.width / this.native_width;
+        float b = Screen.height / this.native_height;
         GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(a, b, 1f));
         GUI.Box(this.BackGroundR, string.Empty, this.BackGroundTex);
         GUI.Box(this.EscapeR, string.Empty, this.EscapeBGText);

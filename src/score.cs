@@ -50,13 +50,13 @@ public class score : MonoBehaviour
 
     private void OnGUI()
     {
-        float a = (float)Screen.width / this.width;
-        float b = (float)Screen.height / this.height;
+        float a = Screen.width / this.width;
+        float b = Screen.height / this.height;
         GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(a, b, 1f));
         GUI.Box(this.scoreR, "Score:" + this.GameScore, this.scor);
         if (Application.loadedLevel == 2)
         {
-            GUI.Box(this.counter, "Targets  " + Mathf.RoundToInt((float)this.count) + "/12", this.countBGR);
+            GUI.Box(this.counter, "Targets  " + Mathf.RoundToInt(this.count) + "/12", this.countBGR);
             if (this.GameScore >= 1200)
             {
                 GameObject.Find("Pause & Quit").gameObject.GetComponent<PauseGame>().enabled = false;
@@ -71,7 +71,7 @@ public class score : MonoBehaviour
         }
         if (Application.loadedLevel == 3)
         {
-            GUI.Box(this.counter, "Targets  " + Mathf.RoundToInt((float)this.count) + "/15", this.countBGR);
+            GUI.Box(this.counter, "Targets  " + Mathf.RoundToInt(this.count) + "/15", this.countBGR);
             if (this.GameScore >= 1500)
             {
                 GameObject.Find("Pause & Quit").gameObject.GetComponent<PauseGame>().enabled = false;
@@ -86,7 +86,7 @@ public class score : MonoBehaviour
         }
         if (Application.loadedLevel == 4)
         {
-            GUI.Box(this.counter, "Targets  " + Mathf.RoundToInt((float)this.count) + "/17", this.countBGR);
+            GUI.Box(this.counter, "Targets  " + Mathf.RoundToInt(this.count) + "/17", this.countBGR);
             if (this.GameScore >= 1700)
             {
                 GameObject.Find("Pause & Quit").gameObject.GetComponent<PauseGame>().enabled = false;

@@ -100,8 +100,8 @@ public class selection : MonoBehaviour
 
     private void OnGUI()
     {
-        float a = (float)Screen.width / this.native_width;
-        float b = (float)Screen.height / this.native_height;
+        float a = Screen.width / this.native_width;
+        float b = Screen.height / this.native_height;
         GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(a, b, 1f));
         if (!this.isAttack && !this.isSurviv)
         {

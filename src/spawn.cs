@@ -8,7 +8,7 @@ public class spawn : MonoBehaviour
 
     private void Start()
     {
-        UnityEngine.Object.Instantiate((GameObject)Resources.Load("_prefabs/Marine", typeof(GameObject)), base.transform.position, base.transform.rotation);
+        UnityEngine.Object.Instantiate(Resources.Load("_prefabs/Marine", typeof(GameObject)), base.transform.position, base.transform.rotation);
     }
 
     // Update is called once per frame

@@ -42,7 +42,7 @@ public class tank1 : MonoBehaviour
             tank1.isfiring1 = false;
             if (this.togglegamescore)
             {
-                GameObject a = (GameObject)UnityEngine.Object.Instantiate(this.bullet, this.point.transform.position, base.transform.rotation);
+                UnityEngine.Object.Instantiate(this.bullet, this.point.transform.position, base.transform.rotation);
                 UnityEngine.Object.Destroy(base.gameObject, 2f);
                 this.scorer.GetComponent<score>().GameScore += 100;
                 this.scorer.GetComponent<score>().count++;
