@@ -39,8 +39,8 @@ public class playerhealth1 : MonoBehaviour
 
     private void OnGUI()
     {
-        float a = this.native_width / Screen.width;
-        float b = this.native_height / Screen.height;
-        GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(a, b, 1f));
+        float scaleX = this.native_width / Screen.width;
+        float scaleY = this.native_height / Screen.height;
+        GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(scaleX, scaleY, 1f));
     }
 }

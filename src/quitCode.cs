@@ -32,9 +32,9 @@ public class quitCode : MonoBehaviour
 
     private void OnGUI()
     {
-        float a = Screen.width / this.native_width;
-        float b = Screen.height / this.native_height;
-        GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(a, b, 1f));
+        float scaleX = Screen.width / this.native_width;
+        float scaleY = Screen.height / this.native_height;
+        GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(scaleX, scaleY, 1f));
         GUI.Box(this.BackGroundR, string.Empty, this.BackGroundTex);
         GUI.Box(this.EscapeR, string.Empty, this.EscapeBGText);
         if (GUI.Button(this.yesR, string.Empty, this.YesStyel))

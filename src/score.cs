@@ -50,9 +50,9 @@ public class score : MonoBehaviour
 
     private void OnGUI()
     {
-        float a = Screen.width / this.width;
-        float b = Screen.height / this.height;
-        GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(a, b, 1f));
+        float scaleX = Screen.width / this.width;
+        float scaleY = Screen.height / this.height;
+        GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(scaleX, scaleY, 1f));
         GUI.Box(this.scoreR, "Score:" + this.GameScore, this.scor);
         if (Application.loadedLevel == 2)
         {
